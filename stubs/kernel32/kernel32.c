@@ -66,18 +66,13 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
         if (!is_section(line, section, &in_section) && in_section)
             value = value_of(line, key);
     }
-    if (value != NULL)
-        found = value;
-    if (size <= 0)
-        found = "";
-    else
-    {
-        strncpy(ret, found, size - 1);
-        ret[size - 1] = '\0';
-    }
     if (f != NULL)
         fclose(f);
-    return size > 0 ? (int)strlen(ret) : 0;
+    if (size <= 0)
+        return 0;
+    strncpy(ret, value != NULL ? value : found, size - 1);
+    ret[size - 1] = '\0';
+    return (int)strlen(ret);
 }
 
 /* As on Windows, a null value removes the key. */
