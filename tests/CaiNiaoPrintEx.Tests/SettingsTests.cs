@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using CaiNiaoPrintEx;
 using Xunit;
 
 namespace CaiNiaoPrintEx.Tests
