@@ -5,7 +5,6 @@
  * "key=value" lines; as on Windows, '\' in a path is a separator.
  */
 #include <stdio.h>
-#include <stdlib.h>
 #include <string.h>
 #include <strings.h>
 
