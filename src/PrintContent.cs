@@ -98,7 +98,7 @@ namespace CaiNiaoPrintEx
                 // Null is rejected because Printer reads Count on this list for every content it
                 // prints.
                 if (value == null)
-                    throw new ArgumentNullException("PrintSeviceContentList不能设置为null", "value");
+                    throw new ArgumentNullException("value", "PrintSeviceContentList不能设置为null");
 
                 _printSeviceContentList = value;
             }
@@ -115,7 +115,7 @@ namespace CaiNiaoPrintEx
                 // Null is rejected because every page reads its offsets, size, printer and copies
                 // from this object.
                 if (value == null)
-                    throw new ArgumentNullException("InitParameter不能设置为null", "value");
+                    throw new ArgumentNullException("value", "InitParameter不能设置为null");
 
                 // Replacing the object drops any values read from the INI file unless the new one
                 // was built the same way.

@@ -41,7 +41,7 @@ namespace CaiNiaoPrintEx
         private void AxCaiNiaoPrintXIdentity(PrinterIdentityParameter printerIdentityParameter)
         {
             if (printerIdentityParameter == null)
-                throw new ArgumentNullException("菜鸟打印组件的认证参数不能为空", "printerIdentityParameter");
+                throw new ArgumentNullException("printerIdentityParameter", "菜鸟打印组件的认证参数不能为空");
 
             // Builds "AppKey=<key>&Seller_ID=<id>", for example "AppKey=k1&Seller_ID=s9".
             string para = Tool.ConcatKeyAndValue("AppKey", printerIdentityParameter.AppKey, "Seller_ID", printerIdentityParameter.Seller_ID);
@@ -101,11 +101,13 @@ namespace CaiNiaoPrintEx
                     SetPrintContent(l);
                     l.Clear();
                     _printer.PRINT();
+                    // A printed batch leaves the queue at once, and counting starts again on what
+                    // is left, so an exception partway leaves only the unprinted items queued.
+                    _printContentList.RemoveRange(0, i + 1);
+                    i = -1;
                 }
             }
 
-            // The queue is emptied only after every batch has printed, so an exception partway
-            // leaves all items queued, including ones already printed.
             _printContentList.Clear();      //每次打印后清空内容
         }
 
@@ -331,7 +333,7 @@ namespace CaiNiaoPrintEx
             // An empty name means no case matched.
             if (className.Length == 0)
             {
-                throw new ArgumentOutOfRangeException(string.Format("枚举{0}不包含{1}的定义", "EPrintSeviceContent", printSeviceContent.ToString()), "printSeviceContent");
+                throw new ArgumentOutOfRangeException("printSeviceContent", string.Format("枚举{0}不包含{1}的定义", "EPrintSeviceContent", printSeviceContent.ToString()));
             }
 
             return className;

@@ -137,7 +137,7 @@ namespace CaiNiaoPrintEx
         /// 打印份数,≥1,>999不打印
         /// 缺省1
         /// </summary>
-        public int Copies { get { return _copies; } set { if (value <= 0) throw new ArgumentOutOfRangeException("打印份数必须大于等于1", "value"); _copies = value; } }
+        public int Copies { get { return _copies; } set { if (value <= 0) throw new ArgumentOutOfRangeException("value", "打印份数必须大于等于1"); _copies = value; } }
 
         /// <summary>
         /// 是否打印Logo

@@ -13,11 +13,10 @@ namespace CaiNiaoPrintEx
         #region 写入、读取配置文件
 
         /// <summary>
-        /// Writes to the INI file; the return value is a Win32 BOOL, and it is declared here as
-        /// long.
+        /// Writes to the INI file; the return value is a Win32 BOOL, a 32-bit int.
         /// </summary>
         [DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
-        public static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        public static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
         [DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
         public static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
         private static string GetProfileString(string iniName, string section, string key, int size)

@@ -81,8 +81,8 @@ static void put(FILE *out, const char *key, const char *val)
         fprintf(out, "%s=%s\n", key, val);
 }
 
-/* Tool declares the result as a 64-bit long, so it is returned as one. */
-long WritePrivateProfileString(const char *section, const char *key, const char *val, const char *path)
+/* The result is a Win32 BOOL, a 32-bit int. */
+int WritePrivateProfileString(const char *section, const char *key, const char *val, const char *path)
 {
     char file[LINE_SIZE], temp[LINE_SIZE + 4], line[LINE_SIZE], copy[LINE_SIZE];
     int in_section = 0, has_section = 0, written = 0;
