@@ -45,9 +45,8 @@ namespace CaiNiaoPrintEx
 
             // Builds "AppKey=<key>&Seller_ID=<id>", for example "AppKey=k1&Seller_ID=s9".
             string para = Tool.ConcatKeyAndValue("AppKey", printerIdentityParameter.AppKey, "Seller_ID", printerIdentityParameter.Seller_ID);
-            Object val = _printer.SET_PRINT_IDENTITY(para);
             // The component's return value is treated as a boolean, and false aborts construction.
-            if (!Convert.ToBoolean(val))
+            if (!Convert.ToBoolean(_printer.SET_PRINT_IDENTITY(para)))
                 throw new Exception(string.Format("设置菜鸟打印组件的身份信息失败，参数：{0}", para));
         }
 
@@ -211,14 +210,12 @@ namespace CaiNiaoPrintEx
             {
 
                 StringBuilder sb = new StringBuilder();
-                string tmp;
                 foreach (PrintSeviceContent item in printContent.PrintSeviceContentList)
                 {
-                    tmp = GetPrintContentClassName(item.Key);
                     if (sb.Length > 0)
                         sb.Append(";");
 
-                    sb.Append(tmp + "=" + item.Value);
+                    sb.Append(GetPrintContentClassName(item.Key) + "=" + item.Value);
                 }
 
                 _printer.SET_PRINT_CONTENT("ali_waybill_service", sb.ToString());
