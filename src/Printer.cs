@@ -87,18 +87,18 @@ namespace CaiNiaoPrintEx
                 throw new Exception("未添加任何打印数据");
 
             // Contents go out in groups of at most 20, each group as one print job.
-            List<PrintContent> l = new List<PrintContent>();
+            List<PrintContent> batch = new List<PrintContent>();
             for (int i = 0; i < _printContentList.Count; i++)
             {
-                l.Add(_printContentList[i]);
+                batch.Add(_printContentList[i]);
                 // The batch closes on every 20th item or on the last one. With 45 items, jobs hold
                 // 20, 20 and 5.
                 if (i == _printContentList.Count - 1 || (i + 1) % 20 == 0)
                 {
                     // The list is copied into the component before it is cleared, so clearing does
                     // not affect the job.
-                    SetPrintContent(l);
-                    l.Clear();
+                    SetPrintContent(batch);
+                    batch.Clear();
                     _printer.PRINT();
                     // A printed batch leaves the queue at once, and counting starts again on what
                     // is left, so an exception partway leaves only the unprinted items queued.
