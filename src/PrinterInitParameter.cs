@@ -41,43 +41,43 @@ namespace CaiNiaoPrintEx
 
         private bool GetIniBoolValue(string key, bool defaultValue)
         {
-            bool b;
+            bool value;
             string s = Tool.ReadIni("CaiNiaoPrintEx", "CaiNiaoPrintEx", key);
             // Accepts "true"/"false" in any case, plus "1" and "0"; anything else gives the
             // default.
-            if (string.IsNullOrEmpty(s) || !bool.TryParse(s, out b))
+            if (string.IsNullOrEmpty(s) || !bool.TryParse(s, out value))
             {
                 if (s == "1")
-                    b = true;
+                    value = true;
                 else if (s == "0")
-                    b = false;
+                    value = false;
                 else
-                    b = defaultValue;
+                    value = defaultValue;
             }
 
-            return b;
+            return value;
         }
 
         private decimal GetIniDecimalValue(string key, decimal defaultValue)
         {
-            decimal b;
+            decimal value;
             string s = Tool.ReadIni("CaiNiaoPrintEx", "CaiNiaoPrintEx", key);
             // Uses the current culture, so a comma decimal separator may be needed on some
             // locales.
-            if (string.IsNullOrEmpty(s) || !decimal.TryParse(s, out b))
-                b = defaultValue;
+            if (string.IsNullOrEmpty(s) || !decimal.TryParse(s, out value))
+                value = defaultValue;
 
-            return b;
+            return value;
         }
 
         private int GetIniIntValue(string key, int defaultValue)
         {
-            int b;
+            int value;
             string s = Tool.ReadIni("CaiNiaoPrintEx", "CaiNiaoPrintEx", key);
-            if (string.IsNullOrEmpty(s) || !int.TryParse(s, out b))
-                b = defaultValue;
+            if (string.IsNullOrEmpty(s) || !int.TryParse(s, out value))
+                value = defaultValue;
 
-            return b;
+            return value;
         }
 
         private string GetIniStringValue(string key, string defaultValue)
@@ -89,7 +89,7 @@ namespace CaiNiaoPrintEx
             return string.IsNullOrEmpty(s) ? defaultValue : s;
         }
 
-        #region public 属
+        #region public 属性
         /// <summary>
         /// 打印模式
         /// </summary>
