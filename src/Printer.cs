@@ -31,14 +31,14 @@ namespace CaiNiaoPrintEx
             // The identity is sent to the component here, so a bad AppKey or Seller_ID makes the
             // constructor throw.
             _printerLicenseParameter = printerLicenseParameter;
-            AxCaiNiaoPrintXIdentity(printerIdentityParameter);
+            SetPrintIdentity(printerIdentityParameter);
         }
 
         /// <summary>
         /// 设置菜鸟打印组件的身份信息
         /// </summary>
         /// <param name="printerIdentityParameter"></param>
-        private void AxCaiNiaoPrintXIdentity(PrinterIdentityParameter printerIdentityParameter)
+        private void SetPrintIdentity(PrinterIdentityParameter printerIdentityParameter)
         {
             if (printerIdentityParameter == null)
                 throw new ArgumentNullException("printerIdentityParameter", "菜鸟打印组件的认证参数不能为空");
